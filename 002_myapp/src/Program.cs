@@ -189,10 +189,10 @@ namespace myapp
             {
                 try
                 {
-                    System.Diagnostics.Process myProcess = System.Diagnostics.Process.GetProcessById((int)procID);
-
-                    myProcess.Kill();
-                    myProcess.Dispose();
+                    using (System.Diagnostics.Process myProcess = System.Diagnostics.Process.GetProcessById((int)procID))
+                    {
+                        myProcess.Kill();
+                    }
 
                     return true;
                 }
